@@ -1,0 +1,13 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// The type of a native ad.
+    /// </summary>
+    public enum NativeAdType
+    {
+        /// <summary>
+        /// Custom Template ad.
+        /// </summary>
+        CustomTemplate
+    }
+}
