@@ -89,6 +89,7 @@ public class LocalizationPlugin : MonoBehaviour
 		Facebook,
 		Twitter,
 		SinaWeibo,
+		Others,
 	};
 
 	/// <summary>
@@ -100,7 +101,7 @@ public class LocalizationPlugin : MonoBehaviour
 		string toShareWords = string.Empty;
 
 		string hashTag = string.Empty;
-		// Twitter and Facebook get a single leading "#"; every other platform, here SinaWeibo,
+		// Twitter and Facebook get a single leading "#"; every other platform, here SinaWeibo and Others,
 		// gets a closing "#" too, e.g. "#ShootPlane#", the topic form that platform uses.
 		if( socialPlatform == SocialPlatform.Twitter || socialPlatform == SocialPlatform.Facebook )
 		{

@@ -1,0 +1,30 @@
+// Stand-in for the Unity engine's Social API: the active platform that a plug-in such as
+// GooglePlayGames sets, with its local user and score reports.
+using System;
+using UnityEngine.SocialPlatforms;
+
+namespace UnityEngine.SocialPlatforms {
+
+	public interface ILocalUser {
+		void Authenticate (Action<bool> callback);
+	}
+
+	public interface ISocialPlatform {
+		ILocalUser localUser { get; }
+
+		void ReportScore (long score, string board, Action<bool> callback);
+	}
+}
+
+namespace UnityEngine {
+
+	public static class Social {
+		public static ISocialPlatform Active;
+
+		public static ILocalUser localUser { get { return Active.localUser; } }
+
+		public static void ReportScore (long score, string board, Action<bool> callback) {
+			Active.ReportScore(score, board, callback);
+		}
+	}
+}

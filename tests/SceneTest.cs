@@ -1,0 +1,48 @@
+using System;
+using System.IO;
+using GooglePlayGames;
+using UnityEngine;
+using Xunit;
+
+// The engine is one for the process, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Starts the example's scene afresh, as on a new install in English, and keeps what it prints.
+public abstract class SceneTest : IDisposable {
+	protected StringWriter output = new StringWriter();
+	protected string dataPath = Directory.CreateTempSubdirectory().FullName;
+
+	protected SceneTest () {
+		PlayerPrefs.DeleteAll();
+		AndroidJavaObject.calls.Clear();
+		Application.systemLanguage = SystemLanguage.English;
+		Application.platform = RuntimePlatform.Android;
+		PlayGamesPlatform.Instance = null;
+		PlayGamesPlatform.declineSignIn = false;
+		Console.SetOut(output);
+		Host.Start(dataPath);
+	}
+
+	public void Dispose () {
+		Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+		Directory.Delete(dataPath, true);
+	}
+
+	protected static void Run (params string[] commands) {
+		foreach (string command in commands) {
+			Host.Command(command);
+		}
+	}
+
+	protected static GameObject Find (string name) {
+		return GameObject.Find(name);
+	}
+
+	protected static string Text (string name) {
+		return Find(name).GetComponent<UILabel>().text;
+	}
+
+	protected static int Count (string name) {
+		return Engine.objects.FindAll(o => o.name == name && o.activeInHierarchy).Count;
+	}
+}
