@@ -45,4 +45,20 @@ public abstract class SceneTest : IDisposable {
 	protected static int Count (string name) {
 		return Engine.objects.FindAll(o => o.name == name && o.activeInHierarchy).Count;
 	}
+
+	// Puts the ship far above the field, where nothing that falls or is fired reaches it, and
+	// its bullets from there leave at once; those already fired are taken off.
+	protected static void MoveShipAway () {
+		Find("Player1").transform.localPosition = new Vector3(0, 100000, 0);
+		Engine.objects.FindAll(o => o.name == "Bullet(Clone)").ForEach(UnityEngine.Object.Destroy);
+	}
+
+	// A bullet of the ship's, cloned as PlayerScript.shoot does, on the target for one frame.
+	protected static void Hit (GameObject target) {
+		GameObject bullet = UnityEngine.Object.Instantiate(Find("Player1").transform.GetChild(0).gameObject);
+		bullet.transform.parent = target.transform.parent;
+		bullet.transform.localPosition = target.transform.localPosition;
+		bullet.SetActive(true);
+		Engine.Step();
+	}
 }

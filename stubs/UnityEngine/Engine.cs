@@ -2,6 +2,7 @@
 // Start, Update, OnTriggerEnter2D and Invoke the way Unity does, then applies Destroy and LoadLevel.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine {
@@ -39,21 +40,20 @@ namespace UnityEngine {
 			clock += Time.deltaTime;
 			Time.time = (float)clock;
 
+			// As in Unity: Start, then the physics' triggers, then Update.
 			List<GameObject> frame = objects.FindAll(o => o.activeInHierarchy);
-			foreach (GameObject o in frame) {
-				foreach (Component c in o.components.ToArray()) {
-					MonoBehaviour script = c as MonoBehaviour;
-					if (script != null && o.activeInHierarchy) {
-						if (!script.started) {
-							script.started = true;
-							Send(script, "Start");
-						}
-						Send(script, "Update");
-					}
+			foreach (MonoBehaviour script in Scripts(frame)) {
+				if (!script.started && script.gameObject.activeInHierarchy) {
+					script.started = true;
+					Send(script, "Start");
 				}
 			}
-
 			Triggers(frame);
+			foreach (MonoBehaviour script in Scripts(frame)) {
+				if (script.gameObject.activeInHierarchy) {
+					Send(script, "Update");
+				}
+			}
 
 			List<Invocation> due = invokes.FindAll(i => i.due <= clock);
 			due.Sort((a, b) => a.due.CompareTo(b.due));
@@ -73,6 +73,10 @@ namespace UnityEngine {
 				levelToLoad = -1;
 				LoadLevel(level);
 			}
+		}
+
+		private static List<MonoBehaviour> Scripts (List<GameObject> frame) {
+			return frame.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 		}
 
 		// OnTriggerEnter2D goes to both objects on the first frame that their boxes overlap.
