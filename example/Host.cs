@@ -77,9 +77,11 @@ public static class Host {
 		return float.Parse(s, CultureInfo.InvariantCulture);
 	}
 
+	// What the tap opens starts on the frame after it.
 	static void Tap (float x, float y) {
 		Touch(x, y, TouchPhase.Began);
 		Touch(x, y, TouchPhase.Ended);
+		Engine.Step();
 	}
 
 	static void Touch (float x, float y, TouchPhase phase) {
@@ -133,7 +135,9 @@ public static class Host {
 		GameObject infoLabel = Label("InfoLabel", ui, 0, 0, "TAP TO START", true);
 		GameObject option = Button("Option", ui, -450, 960, typeof(OptionScript), "OPTION");
 
+		// The option panel's box behind its buttons takes every tap while it is open.
 		GameObject optionPanel = Panel("OptionPanel", root, OptionLayer);
+		optionPanel.AddComponent<BoxCollider>().size = new Vector3(4096, 4096, 1);
 		option.GetComponent<OptionScript>().optionPanel = optionPanel;
 		Button("Resume", optionPanel, 0, 600, typeof(ResumeScript), "Resume").GetComponent<ResumeScript>().optionPanel = optionPanel;
 		Button("Sound", optionPanel, 0, 400, typeof(SoundScript), "Sound: On");
@@ -202,11 +206,9 @@ public static class Host {
 		return o;
 	}
 
-	// An inactive panel whose box behind its buttons takes every tap while it is open.
 	static GameObject Panel (string name, GameObject parent, int layer) {
-		GameObject o = Make(name, parent, 0, 0, typeof(ScaleScript), typeof(BoxCollider));
+		GameObject o = Make(name, parent, 0, 0, typeof(ScaleScript));
 		o.layer = layer;
-		o.GetComponent<BoxCollider>().size = new Vector3(4096, 4096, 1);
 		o.SetActive(false);
 		return o;
 	}

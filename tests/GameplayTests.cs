@@ -130,14 +130,14 @@ public class GameplayTests : SceneTest {
 		Run("tap 540 1200");
 		MoveShipAway();
 		GameObject enemy = Find("Enemy1(Clone)");
-		Assert.InRange(enemy.transform.localPosition.y, 1016, 1024);
+		Assert.InRange(enemy.transform.localPosition.y, 1008, 1024);
 		Run("wait 1");
-		Assert.InRange(enemy.transform.localPosition.y, 1016 - 450, 1024 - 250);
+		Assert.InRange(enemy.transform.localPosition.y, 1008 - 450, 1024 - 250);
 		Assert.Equal(0, Count("Enemy2(Clone)"));
 		Run("wait 5.1");
 		GameObject enemy2 = Find("Enemy2(Clone)");
 		float y = enemy2.transform.localPosition.y;
-		Assert.InRange(y, 1380, 1400);
+		Assert.InRange(y, 1370, 1400);
 		Run("wait 0.85");
 		Assert.Equal(y - 0.85f * 160, enemy2.transform.localPosition.y, 0);
 		List<EnemyBulletScript> pair = Engine.objects.FindAll(o => o.name == "EnemyBullet(Clone)")
@@ -237,8 +237,7 @@ public class GameplayTests : SceneTest {
 		Run("tap 540 1200", "wait 0.6");
 		string screenshot = Path.Combine(dataPath, "Screenshot.png");
 		File.Delete(screenshot);
-		GameObject ship = Find("Player1");
-		Find("Enemy1(Clone)").transform.localPosition = ship.transform.localPosition;
+		GameObject ship = PutEnemyOnShip();
 		Run("wait 0.35");
 		Assert.Contains(ship, Engine.objects);
 		Run("wait 0.1");

@@ -53,6 +53,19 @@ public abstract class SceneTest : IDisposable {
 		Engine.objects.FindAll(o => o.name == "Bullet(Clone)").ForEach(UnityEngine.Object.Destroy);
 	}
 
+	// An enemy on the ship, which explodes it and ends the run 0.4 s later.
+	protected static GameObject PutEnemyOnShip () {
+		GameObject ship = Find("Player1");
+		Find("Enemy1(Clone)").transform.localPosition = ship.transform.localPosition;
+		return ship;
+	}
+
+	protected static void GameOver () {
+		Run("tap 540 1200");
+		PutEnemyOnShip();
+		Run("wait 0.5");
+	}
+
 	// A bullet of the ship's, cloned as PlayerScript.shoot does, on the target for one frame.
 	protected static void Hit (GameObject target) {
 		GameObject bullet = UnityEngine.Object.Instantiate(Find("Player1").transform.GetChild(0).gameObject);
