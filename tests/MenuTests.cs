@@ -42,7 +42,7 @@ public class MenuTests : SceneTest {
 		Assert.Equal(1, PlayerPrefs.GetInt("IS_STARTING"));
 		GameOver();
 		Run("click Option", "click Resume");
-		Assert.Equal(~OptionLayer & 0xf00, Events().eventReceiverMask);
+		Assert.Equal(0xb00, Events().eventReceiverMask); // GameLayer, UILayer and GameOverLayer
 		Assert.Equal(0, Time.timeScale);
 	}
 

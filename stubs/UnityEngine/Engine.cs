@@ -45,13 +45,13 @@ namespace UnityEngine {
 			foreach (MonoBehaviour script in Scripts(frame)) {
 				if (!script.started && script.gameObject.activeInHierarchy) {
 					script.started = true;
-					Send(script, "Start");
+					Call(script, "Start", null);
 				}
 			}
 			Triggers(frame);
 			foreach (MonoBehaviour script in Scripts(frame)) {
 				if (script.gameObject.activeInHierarchy) {
-					Send(script, "Update");
+					Call(script, "Update", null);
 				}
 			}
 
@@ -59,7 +59,7 @@ namespace UnityEngine {
 			due.Sort((a, b) => a.due.CompareTo(b.due));
 			foreach (Invocation call in due) {
 				if (invokes.Remove(call)) {
-					Send(call.target, call.method);
+					Call(call.target, call.method, null);
 				}
 			}
 
@@ -110,10 +110,6 @@ namespace UnityEngine {
 			Vector3 sa = a.transform.lossyScale, sb = b.transform.lossyScale;
 			return Math.Abs(pa.x - pb.x) * 2 < Math.Abs(a.size.x * sa.x) + Math.Abs(b.size.x * sb.x)
 				&& Math.Abs(pa.y - pb.y) * 2 < Math.Abs(a.size.y * sa.y) + Math.Abs(b.size.y * sb.y);
-		}
-
-		private static void Send (MonoBehaviour script, string method) {
-			Call(script, method, null);
 		}
 
 		internal static void Call (Component target, string name, object value) {

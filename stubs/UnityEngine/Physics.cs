@@ -4,8 +4,8 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
 
+	// Orthographic.
 	public class Camera : Component {
-		public bool orthographic = true;
 		public float orthographicSize = 1;
 		public int cullingMask = -1;
 
@@ -25,13 +25,13 @@ namespace UnityEngine {
 		}
 
 		public Ray ScreenPointToRay (Vector3 p) {
-			return new Ray { origin = ScreenToWorldPoint(p), direction = new Vector3(0, 0, 1) };
+			return new Ray { origin = ScreenToWorldPoint(p) };
 		}
 	}
 
+	// Along the camera's view, from the point on the screen.
 	public struct Ray {
 		public Vector3 origin;
-		public Vector3 direction;
 	}
 
 	public struct RaycastHit {

@@ -38,10 +38,6 @@ namespace UnityEngine {
 		public static Vector3 Scale (Vector3 a, Vector3 b) {
 			return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
 		}
-
-		public override string ToString () {
-			return "(" + x + ", " + y + ", " + z + ")";
-		}
 	}
 
 	public struct Quaternion {
@@ -121,7 +117,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended }
 
 	public enum KeyCode { J = 106, P = 112 }
 
