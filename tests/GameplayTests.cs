@@ -259,10 +259,7 @@ public class GameplayTests : SceneTest {
 		Hit(ship);
 		Run("wait 0.5");
 		Assert.Contains(ship, Engine.objects);
-		GameObject bullet = Object.Instantiate(Find("Enemy1(Clone)").transform.GetChild(0).gameObject);
-		bullet.transform.parent = ship.transform.parent;
-		bullet.transform.localPosition = ship.transform.localPosition;
-		bullet.SetActive(true);
+		Fire(Find("Enemy1(Clone)").transform.GetChild(0).gameObject, ship);
 		Run("wait 0.5");
 		Assert.Equal(1, PlayerPrefs.GetInt("IS_GAME_OVER"));
 	}
@@ -290,6 +287,6 @@ public class GameplayTests : SceneTest {
 		Assert.Equal(spacing, Find("InfoLabel").GetComponent<UILabel>().spacingX);
 		Run("click Option", "wait 0.02");
 		Assert.Equal(0.75f, Find("OptionPanel").transform.localScale.x, 3);
-		Assert.Equal(resume, Find("Resume").transform.GetChild(0).GetComponent<UILabel>().text);
+		Assert.Equal(resume, Label("Resume"));
 	}
 }

@@ -11,10 +11,6 @@ public class MenuTests : SceneTest {
 		return Find("Camera").GetComponent<UICamera>();
 	}
 
-	static string Label (string button) {
-		return Find(button).transform.GetChild(0).GetComponent<UILabel>().text;
-	}
-
 	static bool Logged (string eventName) {
 		return AndroidJavaObject.calls.Exists(c => c.method == "logEvent" && (string)c.args[0] == eventName);
 	}

@@ -42,6 +42,11 @@ public abstract class SceneTest : IDisposable {
 		return Find(name).GetComponent<UILabel>().text;
 	}
 
+	// The text of a button's label, its first child.
+	protected static string Label (string button) {
+		return Find(button).transform.GetChild(0).GetComponent<UILabel>().text;
+	}
+
 	protected static int Count (string name) {
 		return Engine.objects.FindAll(o => o.name == name && o.activeInHierarchy).Count;
 	}
@@ -66,12 +71,17 @@ public abstract class SceneTest : IDisposable {
 		Run("wait 0.5");
 	}
 
-	// A bullet of the ship's, cloned as PlayerScript.shoot does, on the target for one frame.
-	protected static void Hit (GameObject target) {
-		GameObject bullet = UnityEngine.Object.Instantiate(Find("Player1").transform.GetChild(0).gameObject);
+	// A clone of the bullet template, as the scripts fire them, on the target.
+	protected static void Fire (GameObject template, GameObject target) {
+		GameObject bullet = UnityEngine.Object.Instantiate(template);
 		bullet.transform.parent = target.transform.parent;
 		bullet.transform.localPosition = target.transform.localPosition;
 		bullet.SetActive(true);
+	}
+
+	// A bullet of the ship's on the target for one frame.
+	protected static void Hit (GameObject target) {
+		Fire(Find("Player1").transform.GetChild(0).gameObject, target);
 		Engine.Step();
 	}
 }

@@ -21,7 +21,7 @@ namespace UnityEngine {
 		// Builds the scene of a level; Application.LoadLevel calls it at the end of the frame.
 		public static Action<int> loadScene;
 		internal static int levelToLoad = -1;
-		private static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
+		private static HashSet<(BoxCollider2D, BoxCollider2D)> touching = new HashSet<(BoxCollider2D, BoxCollider2D)>();
 
 		public static void LoadLevel (int level) {
 			foreach (GameObject o in objects.ToArray()) {
@@ -81,18 +81,19 @@ namespace UnityEngine {
 
 		// OnTriggerEnter2D goes to both objects on the first frame that their boxes overlap.
 		private static void Triggers (List<GameObject> frame) {
-			List<Collider2D> colliders = new List<Collider2D>();
+			List<BoxCollider2D> colliders = new List<BoxCollider2D>();
 			foreach (GameObject o in frame) {
-				if (o.activeInHierarchy && o.GetComponent<BoxCollider2D>() != null) {
-					colliders.Add(o.GetComponent<BoxCollider2D>());
+				BoxCollider2D box = o.GetComponent<BoxCollider2D>();
+				if (box != null && o.activeInHierarchy) {
+					colliders.Add(box);
 				}
 			}
-			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
+			HashSet<(BoxCollider2D, BoxCollider2D)> now = new HashSet<(BoxCollider2D, BoxCollider2D)>();
 			for (int i = 0; i < colliders.Count; i++) {
 				for (int j = i + 1; j < colliders.Count; j++) {
-					Collider2D a = colliders[i];
-					Collider2D b = colliders[j];
-					if (!Overlap((BoxCollider2D)a, (BoxCollider2D)b)) {
+					BoxCollider2D a = colliders[i];
+					BoxCollider2D b = colliders[j];
+					if (!Overlap(a, b)) {
 						continue;
 					}
 					now.Add((a, b));
