@@ -159,7 +159,7 @@ public class GameplayTests : SceneTest {
 		Find("Enemy1(Clone)").transform.localPosition = new Vector3(300, -100, -1);
 		Run("wait 0.35");
 		Assert.Null(Find("EnemyBullet(Clone)"));
-		Assert.Contains(Engine.objects, o => o.name == "EnemyBullet(Clone)" && o.transform.localPosition.x == 300);
+		Assert.DoesNotContain(Engine.objects, o => o.name == "EnemyBullet(Clone)");
 	}
 
 	[Fact]

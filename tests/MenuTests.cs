@@ -65,6 +65,7 @@ public class MenuTests : SceneTest {
 		PutEnemyOnShip();
 		Run("wait 0.5", "click Retry", "wait 0.1");
 		Assert.Contains(" hidden", output.ToString());
+		Assert.Contains(" destroyed", output.ToString());
 		Assert.Equal("0", Text("ScoreLabel"));
 		Assert.Equal("1", Text("BestLabel"));
 		Assert.Equal("TAP TO START", Text("InfoLabel"));
@@ -162,12 +163,15 @@ public class MenuTests : SceneTest {
 		Assert.Contains("Fail 3 Times", output.ToString());
 		Assert.DoesNotContain("Authentication", output.ToString());
 		Assert.Equal(3, PlayerPrefs.GetInt("LEADERBOARD_FAIL_TIME"));
+		GameOver();
+		Run("click Ranklist");
+		Assert.Equal(0, PlayerPrefs.GetInt("LEADERBOARD_FAIL_TIME"));
 	}
 
 	[Fact]
 	public void KeysTakeAScreenshotAndPause () {
 		Run("key J");
-		Assert.Single(Directory.GetFiles(dataPath, "????-??-?? ??:??:??.???.png"));
+		Assert.Single(Directory.GetFiles(dataPath, "????-??-?? ??-??-??.???.png"));
 		Run("key P");
 		Assert.Equal(0, Time.timeScale);
 		Run("key P");

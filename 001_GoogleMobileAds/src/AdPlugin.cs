@@ -9,8 +9,11 @@ public class AdPlugin : MonoBehaviour {
 	private static BannerView bannerView;
 	
 	public static void showAd(){
-		// Each call builds a new banner and only the latest is kept, so hideAd reaches only the
-		// most recent one.
+		// Each call destroys the previous banner before it builds a new one, so hideAd reaches the
+		// one shown.
+		if(bannerView != null){
+			bannerView.Destroy();
+		}
 		bannerView = new BannerView(adID, AdSize.SmartBanner, AdPosition.Bottom);
 		AdRequest request = new AdRequest.Builder().Build();
 		

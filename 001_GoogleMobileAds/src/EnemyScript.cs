@@ -76,9 +76,10 @@ public class EnemyScript : MonoBehaviour {
 		
 		// Relies on a sibling named exactly "Player1".
 		GameObject player = transform.parent.Find("Player1").gameObject;
-		// Fires only when the player is at least 800 units below; otherwise the clone stays
-		// inactive and is never destroyed.
+		// Fires only when the player is at least 800 units below; otherwise the clone is
+		// destroyed unfired.
 		if(bullet.transform.localPosition.y - player.transform.localPosition.y < 800){
+			Destroy(bullet);
 			return;
 		}
 		

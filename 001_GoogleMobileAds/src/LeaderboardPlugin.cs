@@ -52,6 +52,7 @@ public class LeaderboardPlugin : MonoBehaviour {
 			Social.localUser.Authenticate((bool success)=>{
 	    		if (success) {
 					Debug.Log("Authentication successful");
+					PlayerPrefs.SetInt("LEADERBOARD_FAIL_TIME", 0);
 					platform.ShowLeaderboardUI(leaderboardID);
 	    		} else {
 		    		Debug.Log("Authentication failed");

@@ -31,6 +31,6 @@ public class ResumeScript : MonoBehaviour {
 			Time.timeScale = 1;
 		}
 		
-		FlurryPlugin.logEvent ("More");
+		FlurryPlugin.logEvent ("Resume");
 	}
 }

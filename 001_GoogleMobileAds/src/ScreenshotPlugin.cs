@@ -13,7 +13,7 @@ public class ScreenshotPlugin : MonoBehaviour {
 		// J saves a timestamped screenshot; P pauses at timeScale 1, and any other scale resumes.
 		if (Input.GetKeyDown(KeyCode.J)) {      
 			Debug.Log ("Screenshot");
-			string screenshotFilename = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff");
+			string screenshotFilename = System.DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss.fff");
 			Application.CaptureScreenshot ( screenshotFilename + ".png");
         }
 		if(Input.GetKeyDown(KeyCode.P)){

@@ -33,6 +33,10 @@ namespace GoogleMobileAds.Api {
 		public void Hide () {
 			Debug.Log("Banner " + adUnitId + " hidden");
 		}
+
+		public void Destroy () {
+			Debug.Log("Banner " + adUnitId + " destroyed");
+		}
 	}
 
 	public class AdFailedToLoadEventArgs : EventArgs {
