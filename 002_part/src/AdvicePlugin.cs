@@ -43,6 +43,7 @@ public class AdvicePlugin : MonoBehaviour
 		                     email,
 		                     subject,
 		                     body);
+		javaObject.Dispose();
 	}
 	#endregion
 }

@@ -26,6 +26,7 @@ public class AlertPlugin : MonoBehaviour
 		                     title,
 		                     message,
 		                     positiveButton);
+		javaAlert.Dispose();
 	}
 	#endregion
 }

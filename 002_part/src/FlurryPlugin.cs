@@ -51,6 +51,7 @@ public class FlurryPlugin : MonoBehaviour
 				javaAgent.CallStatic("onStartSession", javaActivity, API_KEY);
 			}
 		}
+		javaAgent.Dispose();
 	}
 	#endregion
 
@@ -75,6 +76,7 @@ public class FlurryPlugin : MonoBehaviour
 				javaAgent.CallStatic("onEndSession", javaActivity);
 			}
 		}
+		javaAgent.Dispose();
 	}
 	#endregion
 	
@@ -93,6 +95,7 @@ public class FlurryPlugin : MonoBehaviour
 
 		AndroidJavaClass javaAgent = new AndroidJavaClass("com.flurry.android.FlurryAgent");
 		javaAgent.CallStatic("logEvent", eventName);
+		javaAgent.Dispose();
 	}
 	#endregion
 }

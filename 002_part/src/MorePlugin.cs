@@ -34,6 +34,7 @@ public class MorePlugin : MonoBehaviour
 	{
 		AndroidJavaObject javaObject = new AndroidJavaObject("com.garlavio.more.MorePlugin");
 		javaObject.Call ("more");
+		javaObject.Dispose();
 	}
 	#endregion
 }

@@ -54,6 +54,7 @@ public class ReviewPlugin : MonoBehaviour
 		                        positiveButton,
 		                        neutralButton,
 		                        negativeButton);
+		javaClass.Dispose();
 	}
 
 	/// <summary>
@@ -64,6 +65,7 @@ public class ReviewPlugin : MonoBehaviour
 	{
 		AndroidJavaObject javaClass = new AndroidJavaObject("com.garlavio.review.ReviewPlugin");
 		javaClass.Call ("review");
+		javaClass.Dispose();
 	}
 	#endregion
 }
