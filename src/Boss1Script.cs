@@ -43,17 +43,17 @@ public class Boss1Script : MonoBehaviour {
 			if(health == 0){
 				// A boss kill is worth ten points.
 				GameObject parent = transform.parent.gameObject;
-				parent.GetComponent<GameScript>().addSore();
-				parent.GetComponent<GameScript>().addSore();
-				parent.GetComponent<GameScript>().addSore();
-				parent.GetComponent<GameScript>().addSore();
-				parent.GetComponent<GameScript>().addSore();
+				parent.GetComponent<GameScript>().addScore();
+				parent.GetComponent<GameScript>().addScore();
+				parent.GetComponent<GameScript>().addScore();
+				parent.GetComponent<GameScript>().addScore();
+				parent.GetComponent<GameScript>().addScore();
 				
-				parent.GetComponent<GameScript>().addSore();
-				parent.GetComponent<GameScript>().addSore();
-				parent.GetComponent<GameScript>().addSore();
-				parent.GetComponent<GameScript>().addSore();
-				parent.GetComponent<GameScript>().addSore();
+				parent.GetComponent<GameScript>().addScore();
+				parent.GetComponent<GameScript>().addScore();
+				parent.GetComponent<GameScript>().addScore();
+				parent.GetComponent<GameScript>().addScore();
+				parent.GetComponent<GameScript>().addScore();
 				
 				parent.GetComponent<GameScript>().playExplode();
 

@@ -39,8 +39,8 @@ public class Enemy2Script : MonoBehaviour {
 			// Worth two points.
 			if(health == 0){
 				GameObject parent = transform.parent.gameObject;
-				parent.GetComponent<GameScript>().addSore();
-				parent.GetComponent<GameScript>().addSore();
+				parent.GetComponent<GameScript>().addScore();
+				parent.GetComponent<GameScript>().addScore();
 				parent.GetComponent<GameScript>().playEnemyExplode();
 				GetComponent<Animator>().Play("Enemy2Explode");
 				Invoke("destroyIt", 0.4f);

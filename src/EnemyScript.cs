@@ -43,7 +43,7 @@ public class EnemyScript : MonoBehaviour {
 			health--;
 			if(health == 0){
 				GameObject parent = transform.parent.gameObject;
-				parent.GetComponent<GameScript>().addSore();
+				parent.GetComponent<GameScript>().addScore();
 				parent.GetComponent<GameScript>().playEnemyExplode();
 
 				GetComponent<Animator>().Play("Enemy1Explode");

@@ -283,19 +283,19 @@ public class GameScript : MonoBehaviour {
 		boss.transform.localPosition = new Vector3(0, 2048, -1);
 	}
 	
-	public void addSore(){
+	public void addScore(){
 		UILabel label = scoreLabel.GetComponent<UILabel>();
 		// The score lives only in the label text, which must always hold an integer.
-		int sore = int.Parse(label.text);
-		sore++;
-		label.text = "" + sore;
+		int score = int.Parse(label.text);
+		score++;
+		label.text = "" + score;
 		
 		int bestScore = PlayerPrefs.GetInt("BEST_SCORE");
-		if(bestScore < sore){
-			PlayerPrefs.SetInt("BEST_SCORE", sore);
+		if(bestScore < score){
+			PlayerPrefs.SetInt("BEST_SCORE", score);
 			
 			UILabel label2 = bestLabel.GetComponent<UILabel>();
-			label2.text = "" + sore;
+			label2.text = "" + score;
 		}
 	}
 	public void gameOver(){
@@ -307,15 +307,15 @@ public class GameScript : MonoBehaviour {
 		Invoke("screenshot", 0.5f);
 
 		UILabel label = scoreLabel.GetComponent<UILabel>();
-		int sore = int.Parse(label.text);
-		PlayerPrefs.SetInt("SCORE", sore);
+		int score = int.Parse(label.text);
+		PlayerPrefs.SetInt("SCORE", score);
 
 		UILabel bestLabel2 = bestLabel.GetComponent<UILabel>();
 		int bestScore = int.Parse(bestLabel2.text);
-		if(bestScore > sore){
-			sore = bestScore;
+		if(bestScore > score){
+			score = bestScore;
 		}
-		LeaderboardPlugin.reportScore(sore);
+		LeaderboardPlugin.reportScore(score);
 	}
 	
 	public void playExplode(){
