@@ -104,7 +104,7 @@ public class Boss1Script : MonoBehaviour {
 		float xS3 = 0.95f;
 		
 		{
-			GameObject bullet = (GameObject)Object.Instantiate(enemyBulletPrefab);
+			GameObject bullet = Object.Instantiate(enemyBulletPrefab);
 			bullet.transform.parent = transform.parent;
 			bullet.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + xo, -1); 
 			bullet.transform.localScale = new Vector3(3, 3, 3);
@@ -122,7 +122,7 @@ public class Boss1Script : MonoBehaviour {
 		}
 		
 		{
-			GameObject bullet = (GameObject)Object.Instantiate(enemyBulletPrefab);
+			GameObject bullet = Object.Instantiate(enemyBulletPrefab);
 			bullet.transform.parent = transform.parent;
 			bullet.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + xo, -1); 
 			bullet.transform.localScale = new Vector3(3, 3, 3);
@@ -139,7 +139,7 @@ public class Boss1Script : MonoBehaviour {
 		
 		
 		{
-			GameObject bullet = (GameObject)Object.Instantiate(enemyBulletPrefab);
+			GameObject bullet = Object.Instantiate(enemyBulletPrefab);
 			bullet.transform.parent = transform.parent;
 			bullet.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + xo, -1); 
 			bullet.transform.localScale = new Vector3(3, 3, 3);
@@ -155,7 +155,7 @@ public class Boss1Script : MonoBehaviour {
 		}
 		
 		{
-			GameObject bullet = (GameObject)Object.Instantiate(enemyBulletPrefab);
+			GameObject bullet = Object.Instantiate(enemyBulletPrefab);
 			bullet.transform.parent = transform.parent;
 			bullet.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + xo, -1); 
 			bullet.transform.localScale = new Vector3(3, 3, 3);

@@ -70,7 +70,7 @@ public class Enemy2Script : MonoBehaviour {
 		
 		
 		{
-			GameObject bullet = (GameObject)Object.Instantiate(enemyBulletPrefab);
+			GameObject bullet = Object.Instantiate(enemyBulletPrefab);
 			bullet.transform.parent = transform.parent;
 			bullet.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + xo, -2); 
 			bullet.transform.localScale = new Vector3(3, 3, 3);
@@ -89,7 +89,7 @@ public class Enemy2Script : MonoBehaviour {
 		}
 		
 		{
-			GameObject bullet = (GameObject)Object.Instantiate(enemyBulletPrefab);
+			GameObject bullet = Object.Instantiate(enemyBulletPrefab);
 			bullet.transform.parent = transform.parent;
 			bullet.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + xo, -2); 
 			bullet.transform.localScale = new Vector3(3, 3, 3);

@@ -69,7 +69,7 @@ public class EnemyScript : MonoBehaviour {
 		Invoke("shoot", PlayerPrefs.GetFloat("ENEMY1_SHOOT_TIME"));
 		
 		
-		GameObject bullet = (GameObject)Object.Instantiate(enemyBulletPrefab);
+		GameObject bullet = Object.Instantiate(enemyBulletPrefab);
 		bullet.transform.parent = transform.parent;
 		bullet.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + xo, -2); 
 		bullet.transform.localScale = new Vector3(3, 3, 3);

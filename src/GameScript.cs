@@ -237,7 +237,7 @@ public class GameScript : MonoBehaviour {
 		}
 		Invoke("spawnEnemy1", t);
 		
-		GameObject enemy = (GameObject)Object.Instantiate(enemyPrefab);
+		GameObject enemy = Object.Instantiate(enemyPrefab);
 		enemy.transform.parent = transform;
 		enemy.transform.localScale = new Vector3(4, 4, 4);
 		
@@ -259,7 +259,7 @@ public class GameScript : MonoBehaviour {
 		
 		Invoke("spawnEnemy2", t);
 		
-		GameObject enemy = (GameObject)Object.Instantiate(enemy2Prefab);
+		GameObject enemy = Object.Instantiate(enemy2Prefab);
 		enemy.transform.parent = transform;
 		enemy.transform.localScale = new Vector3(4, 4, 4);
 		
@@ -275,7 +275,7 @@ public class GameScript : MonoBehaviour {
 		}
 
 		
-		GameObject boss = (GameObject)Object.Instantiate(boss1Prefab);
+		GameObject boss = Object.Instantiate(boss1Prefab);
 		boss.transform.parent = transform;
 		boss.transform.localScale = new Vector3(3, 3, 3);
 		
