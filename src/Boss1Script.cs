@@ -94,26 +94,25 @@ public class Boss1Script : MonoBehaviour {
 		// set.
 		Invoke("shoot", PlayerPrefs.GetFloat("BOSS1_SHOOT_TIME"));
 
-		float xo = -400;
+		float yo = -400;
 		float speed = PlayerPrefs.GetFloat("BOSS1_BULLET_SPEED");
 		
 		// Horizontal-to-vertical speed ratios: the inner pair spread at atan(0.14), about 8
 		// degrees, the outer pair at atan(0.421), about 22.8 degrees, at 95% vertical speed.
-		float xS = 0.14f;
-		float xS2 = 0.42105263f;
-		float xS3 = 0.95f;
+		float innerRatio = 0.14f;
+		float outerRatio = 0.42105263f;
+		float outerSpeedScale = 0.95f;
 		
 		{
 			GameObject bullet = Object.Instantiate(enemyBulletPrefab);
 			bullet.transform.parent = transform.parent;
-			bullet.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + xo, -1); 
+			bullet.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + yo, -1); 
 			bullet.transform.localScale = new Vector3(3, 3, 3);
 			bullet.SetActive(true);
 			bullet.GetComponent<EnemyBulletScript>().speedV = speed;
-			bullet.GetComponent<EnemyBulletScript>().speedH = speed * xS;
+			bullet.GetComponent<EnemyBulletScript>().speedH = speed * innerRatio;
 
-			float y = (xS) ;
-			float atan = Mathf.Atan(y);
+			float atan = Mathf.Atan(innerRatio);
 			float angle = atan * 180 / Mathf.PI; 
 
 			// Turns the sprite to match its direction of travel.
@@ -124,14 +123,13 @@ public class Boss1Script : MonoBehaviour {
 		{
 			GameObject bullet = Object.Instantiate(enemyBulletPrefab);
 			bullet.transform.parent = transform.parent;
-			bullet.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + xo, -1); 
+			bullet.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + yo, -1); 
 			bullet.transform.localScale = new Vector3(3, 3, 3);
 			bullet.SetActive(true);
 			bullet.GetComponent<EnemyBulletScript>().speedV = speed;
-			bullet.GetComponent<EnemyBulletScript>().speedH = -speed * xS;
+			bullet.GetComponent<EnemyBulletScript>().speedH = -speed * innerRatio;
 			
-			float y = (-xS) ;
-			float atan = Mathf.Atan(y);
+			float atan = Mathf.Atan(-innerRatio);
 			float angle = atan * 180 / Mathf.PI; 
 			
 			bullet.transform.rotation = Quaternion.Euler(new Vector3(0, 0, -angle));
@@ -141,14 +139,13 @@ public class Boss1Script : MonoBehaviour {
 		{
 			GameObject bullet = Object.Instantiate(enemyBulletPrefab);
 			bullet.transform.parent = transform.parent;
-			bullet.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + xo, -1); 
+			bullet.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + yo, -1); 
 			bullet.transform.localScale = new Vector3(3, 3, 3);
 			bullet.SetActive(true);
-			bullet.GetComponent<EnemyBulletScript>().speedV = speed * xS3;
-			bullet.GetComponent<EnemyBulletScript>().speedH = speed * xS3 * xS2;
+			bullet.GetComponent<EnemyBulletScript>().speedV = speed * outerSpeedScale;
+			bullet.GetComponent<EnemyBulletScript>().speedH = speed * outerSpeedScale * outerRatio;
 
-			float y = (xS2) ;
-			float atan = Mathf.Atan(y);
+			float atan = Mathf.Atan(outerRatio);
 			float angle = atan * 180 / Mathf.PI; 
 			
 			bullet.transform.rotation = Quaternion.Euler(new Vector3(0, 0, -angle));
@@ -157,14 +154,13 @@ public class Boss1Script : MonoBehaviour {
 		{
 			GameObject bullet = Object.Instantiate(enemyBulletPrefab);
 			bullet.transform.parent = transform.parent;
-			bullet.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + xo, -1); 
+			bullet.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + yo, -1); 
 			bullet.transform.localScale = new Vector3(3, 3, 3);
 			bullet.SetActive(true);
-			bullet.GetComponent<EnemyBulletScript>().speedV = speed * xS3;
-			bullet.GetComponent<EnemyBulletScript>().speedH = -speed * xS3 * xS2;
+			bullet.GetComponent<EnemyBulletScript>().speedV = speed * outerSpeedScale;
+			bullet.GetComponent<EnemyBulletScript>().speedH = -speed * outerSpeedScale * outerRatio;
 			
-			float y = (-xS2) ;
-			float atan = Mathf.Atan(y);
+			float atan = Mathf.Atan(-outerRatio);
 			float angle = atan * 180 / Mathf.PI; 
 			
 			bullet.transform.rotation = Quaternion.Euler(new Vector3(0, 0, -angle));

@@ -65,14 +65,14 @@ public class Enemy2Script : MonoBehaviour {
 		// Next shot is scheduled first, using the current level's interval.
 		Invoke("shoot", PlayerPrefs.GetFloat("ENEMY2_SHOOT_TIME"));
 		
-		float xo = -200;
+		float yo = -200;
 		float speed = PlayerPrefs.GetFloat("ENEMY2_BULLET_SPEED");
 		
 		
 		{
 			GameObject bullet = Object.Instantiate(enemyBulletPrefab);
 			bullet.transform.parent = transform.parent;
-			bullet.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + xo, -2); 
+			bullet.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + yo, -2); 
 			bullet.transform.localScale = new Vector3(3, 3, 3);
 			bullet.SetActive(true);
 			bullet.GetComponent<EnemyBulletScript>().speedV = speed;
@@ -80,8 +80,8 @@ public class Enemy2Script : MonoBehaviour {
 			bullet.GetComponent<EnemyBulletScript>().speedH = speed/10;
 			
 			// Tilts the sprite to its travel direction: tan(angle) = horizontal / vertical speed.
-			float y = (bullet.GetComponent<EnemyBulletScript>().speedH/bullet.GetComponent<EnemyBulletScript>().speedV) ;
-			float atan = Mathf.Atan(y);
+			float ratio = bullet.GetComponent<EnemyBulletScript>().speedH/bullet.GetComponent<EnemyBulletScript>().speedV;
+			float atan = Mathf.Atan(ratio);
 			float angle = atan * 180 / Mathf.PI; 
 			
 			bullet.transform.rotation = Quaternion.Euler(new Vector3(0, 0, -angle));
@@ -91,14 +91,14 @@ public class Enemy2Script : MonoBehaviour {
 		{
 			GameObject bullet = Object.Instantiate(enemyBulletPrefab);
 			bullet.transform.parent = transform.parent;
-			bullet.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + xo, -2); 
+			bullet.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + yo, -2); 
 			bullet.transform.localScale = new Vector3(3, 3, 3);
 			bullet.SetActive(true);
 			bullet.GetComponent<EnemyBulletScript>().speedV = speed;
 			bullet.GetComponent<EnemyBulletScript>().speedH = -speed/10;
 			
-			float y = (bullet.GetComponent<EnemyBulletScript>().speedH/bullet.GetComponent<EnemyBulletScript>().speedV) ;
-			float atan = Mathf.Atan(y);
+			float ratio = bullet.GetComponent<EnemyBulletScript>().speedH/bullet.GetComponent<EnemyBulletScript>().speedV;
+			float atan = Mathf.Atan(ratio);
 			float angle = atan * 180 / Mathf.PI; 
 			
 			bullet.transform.rotation = Quaternion.Euler(new Vector3(0, 0, -angle));

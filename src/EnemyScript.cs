@@ -64,14 +64,14 @@ public class EnemyScript : MonoBehaviour {
 		
 		GetComponent<AudioSource>().PlayOneShot(shootSound, PlayerPrefs.GetFloat("SOUND"));
 		
-		float xo = -70;
+		float yo = -70;
 		
 		Invoke("shoot", PlayerPrefs.GetFloat("ENEMY1_SHOOT_TIME"));
 		
 		
 		GameObject bullet = Object.Instantiate(enemyBulletPrefab);
 		bullet.transform.parent = transform.parent;
-		bullet.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + xo, -2); 
+		bullet.transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y + yo, -2); 
 		bullet.transform.localScale = new Vector3(3, 3, 3);
 		
 		// Relies on a sibling named exactly "Player1".
@@ -88,21 +88,21 @@ public class EnemyScript : MonoBehaviour {
 		
 		// Horizontal offset per unit of vertical drop, so the shot is aimed at the player's
 		// position at firing time.
-		float y = (bullet.transform.position.x - player.transform.position.x) / (bullet.transform.position.y - player.transform.position.y) ;
+		float ratio = (bullet.transform.position.x - player.transform.position.x) / (bullet.transform.position.y - player.transform.position.y) ;
 		
 		float speed = PlayerPrefs.GetFloat("ENEMY1_BULLET_SPEED") + Random.Range(0f, 200f);
 		if(speed > 1500){
 			speed = 1500;
 		}
-		// For steep angles the speed is divided by |y|, e.g. y = 2 halves speedV so speedH does
-		// not exceed the base speed.
-		if(Mathf.Abs(y) > 1){
-			speed /= Mathf.Abs(y);
+		// For steep angles the speed is divided by |ratio|, e.g. a ratio of 2 halves speedV so speedH
+		// does not exceed the base speed.
+		if(Mathf.Abs(ratio) > 1){
+			speed /= Mathf.Abs(ratio);
 		}
 		bullet.GetComponent<EnemyBulletScript>().speedV = speed;
-		bullet.GetComponent<EnemyBulletScript>().speedH = speed * y;
+		bullet.GetComponent<EnemyBulletScript>().speedH = speed * ratio;
 		
-		float atan = Mathf.Atan(y);
+		float atan = Mathf.Atan(ratio);
 		float angle = atan * 180 / Mathf.PI; 
 		
 		bullet.transform.rotation = Quaternion.Euler(new Vector3(0, 0, -angle));
