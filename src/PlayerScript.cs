@@ -27,8 +27,8 @@ public class PlayerScript : MonoBehaviour {
 	    Debug.Log("col.gameObject.name="+col.gameObject.name);
 	    if(col.gameObject.tag.Equals("Enemy") || col.gameObject.tag.Equals("EnemyBullet"))
 		{
-			GameObject su = transform.parent.gameObject;
-			su.GetComponent<GameScript>().playExplode();
+			GameObject parent = transform.parent.gameObject;
+			parent.GetComponent<GameScript>().playExplode();
 			
 			this.GetComponent<Animator>().Play ("Player1Explode");
 			Invoke ( "destroyIt", 0.4f );
@@ -41,8 +41,8 @@ public class PlayerScript : MonoBehaviour {
 	void destroyIt () {		
 		Destroy(gameObject);
 
-		GameObject su = transform.parent.gameObject;
-		su.GetComponent<GameScript>().gameOver();
+		GameObject parent = transform.parent.gameObject;
+		parent.GetComponent<GameScript>().gameOver();
 	}
 	
 	public void shoot () {

@@ -47,14 +47,14 @@ public class ReviewPlugin : MonoBehaviour
 		string neutralButton = LocalizationPlugin.getLocalString("No, Thanks");
 		string negativeButton = LocalizationPlugin.getLocalString("Later");
 
-		AndroidJavaObject javaClass = new AndroidJavaObject("com.garlavio.review.ReviewPlugin");
-		javaClass.Call ("init",
+		AndroidJavaObject javaObject = new AndroidJavaObject("com.garlavio.review.ReviewPlugin");
+		javaObject.Call ("init",
 		                        title,
 		                        message,
 		                        positiveButton,
 		                        neutralButton,
 		                        negativeButton);
-		javaClass.Dispose();
+		javaObject.Dispose();
 	}
 
 	/// <summary>
@@ -63,9 +63,9 @@ public class ReviewPlugin : MonoBehaviour
 	/// </summary>
 	public static void review()
 	{
-		AndroidJavaObject javaClass = new AndroidJavaObject("com.garlavio.review.ReviewPlugin");
-		javaClass.Call ("review");
-		javaClass.Dispose();
+		AndroidJavaObject javaObject = new AndroidJavaObject("com.garlavio.review.ReviewPlugin");
+		javaObject.Call ("review");
+		javaObject.Dispose();
 	}
 	#endregion
 }

@@ -38,12 +38,12 @@ public class RowScript : MonoBehaviour {
 	/// follows at y 324.
 	/// </summary>
 	private void refreshBlock(GameObject ground) {
-		GameObject gameObject = ground.transform.Find("Block").gameObject;
-		gameObject.SetActive(true);
+		GameObject block = ground.transform.Find("Block").gameObject;
+		block.SetActive(true);
 		
 		float scaleX = Random.Range(1f,5f);
 		float scaleY = Random.Range(3f,7f);
-		gameObject.transform.localScale = new Vector3 (scaleX, scaleY, 1);
+		block.transform.localScale = new Vector3 (scaleX, scaleY, 1);
 		
 		
 		GameObject scoreTrigger = ground.transform.Find("ScoreTrigger").gameObject;
@@ -52,8 +52,8 @@ public class RowScript : MonoBehaviour {
 		
 		float positionX = Random.Range(-700f,700f);
 		Debug.Log("positionX="+positionX);
-		gameObject.transform.localPosition = new Vector3(0, 0, 1);
-		gameObject.transform.localPosition +=  new Vector3(positionX, 0, 0);
+		block.transform.localPosition = new Vector3(0, 0, 1);
+		block.transform.localPosition +=  new Vector3(positionX, 0, 0);
 		
 		
 		scoreTrigger.transform.localPosition = new Vector3(0, 324, 1);

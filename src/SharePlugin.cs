@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 /// </summary>
 public class SharePlugin : MonoBehaviour {
 	[DllImport ("__Internal", EntryPoint = "_share")]
-	 private static extern void _share (string iosPath, string message, string appAdress);
+	 private static extern void _share (string iosPath, string message, string appAddress);
 	
 	// Use this for initialization
 	void Start () {
