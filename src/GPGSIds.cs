@@ -1,6 +1,5 @@
 /// <summary>
-/// Play Games resource IDs; leaderboard_best_score must match LeaderboardPlugin.leaderboardID,
-/// which keeps its own copy.
+/// Play Games resource IDs; LeaderboardPlugin reports to leaderboard_best_score.
 /// </summary>
 public static class GPGSIds
 {

@@ -3,7 +3,7 @@ using GooglePlayGames;
 using GooglePlayGames.BasicApi;
 
 public class LeaderboardPlugin : MonoBehaviour {
-	private static string leaderboardID = "LEADERBOARD_ID_PLACEHOLDER";
+	private static string leaderboardID = GPGSIds.leaderboard_best_score;
     // Use this for initialization
 	void Awake(){
 	}
