@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 public class MenuTests : SceneTest {
-	static int OptionLayer = 1 << LayerMask.NameToLayer("OptionLayer");
+	static int OptionMask = 1 << LayerMask.NameToLayer("OptionLayer");
 
 	static UICamera Events () {
 		return Find("Camera").GetComponent<UICamera>();
@@ -19,7 +19,7 @@ public class MenuTests : SceneTest {
 	public void OptionPausesAndTakesEveryTap () {
 		Run("click Option");
 		Assert.True(Find("OptionPanel").activeSelf);
-		Assert.Equal(OptionLayer, Events().eventReceiverMask);
+		Assert.Equal(OptionMask, Events().eventReceiverMask);
 		Assert.Equal(0, Time.timeScale);
 		AudioSource click = Find("Option").GetComponent<AudioSource>();
 		click.lastVolume = -1;
